@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class Start : MonoBehaviour
+{
+    void Update()
+    {
+    }
+    internal static void OnPlayerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            other.GetComponent<Transform>().position = new Vector2(0, 0);
+            SceneManager.LoadScene("Start");
+            Debug.Log("Start");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Win : MonoBehaviour
+{
+    public GameObject Spawner;
+    int i;
+    public GameObject[] Entrance = new GameObject[4];
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        if (Spawner.GetComponent<SpawnBot>().Victory)
+        {
+            i = 0;
+            while (i < 4)
+            {
+                Entrance[i].SetActive(true);
+                i++;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class WinTwoThree : MonoBehaviour
+{
+    public GameObject Spawner;
+    int i;
+    public GameObject[] Entrance = new GameObject[4];
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        if (Spawner.GetComponent<SpawnBotTwoThree>().Victory)
+        {
+            i = 0;
+            while (i < 4)
+            {
+                Entrance[i].SetActive(true);
+                i++;
+            }
+        }
+    }
+}
