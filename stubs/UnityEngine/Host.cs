@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        internal static List<GameObject> objects = new List<GameObject>();
+        public static List<GameObject> objects = new List<GameObject>();
         internal static HashSet<KeyCode> held = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
         internal static bool clicked;

@@ -5,7 +5,7 @@ public class Start : MonoBehaviour
     void Update()
     {
     }
-    internal static void OnPlayerEnter(Collider other)
+    void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.tag == "Player")
         {

@@ -4,7 +4,7 @@ public class WinBoss : MonoBehaviour
 {
     public GameObject Spawner;
     int i;
-    public GameObject[] Entrance = new GameObject[3];
+    public GameObject[] Entrance = new GameObject[4];
     void Start()
     {
         
