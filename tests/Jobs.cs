@@ -69,6 +69,10 @@ public class Jobs
         Assert.Equal(1, zurgan.transform.localScale.x);
         Assert.True(zurgan.map.activeSelf);
         Host.Frame(0.02f);
+        Assert.True(zurgan.map.activeSelf);
+        Host.Release(KeyCode.M);
+        Host.Press(KeyCode.M);
+        Host.Frame(0.02f);
         Assert.False(zurgan.map.activeSelf);
     }
 

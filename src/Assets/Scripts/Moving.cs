@@ -36,7 +36,7 @@ public class Moving : MonoBehaviour
             gameObject.transform.localScale = new Vector2(-1,1);
             asa.volume = 0.2f;
         }
-        if (Input.GetKey(KeyCode.M) && gameObject.transform.position.x < 7)
+        if (Input.GetKeyDown(KeyCode.M) && gameObject.transform.position.x < 7)
         {
             if (!MapIsOpen)
             {
