@@ -23,7 +23,7 @@ public class LifeEnemy : MonoBehaviour
             Instantiate(Drop);
         }  
     }
-    IEnumerator AA()
+    IEnumerator HurtSound()
     {
         Ai.volume = 0.5f;
         yield return new WaitForSeconds(Sheald);
@@ -36,7 +36,7 @@ public class LifeEnemy : MonoBehaviour
         {
             IsDamaged = true;
             gameObject.GetComponent<MovingBot>().speed = 0;
-            StartCoroutine(AA());
+            StartCoroutine(HurtSound());
             Hp -= 10;
             gameObject.GetComponent<MovingBot>().speed = 0.0025f;
             IsDamaged = false;;
@@ -45,7 +45,7 @@ public class LifeEnemy : MonoBehaviour
         {
             IsDamaged = true;
             gameObject.GetComponent<MovingBot>().speed = 0;
-            StartCoroutine(AA());
+            StartCoroutine(HurtSound());
             Hp -= 15;
             gameObject.GetComponent<MovingBot>().speed = 0.0025f;
             IsDamaged = false;
@@ -54,7 +54,7 @@ public class LifeEnemy : MonoBehaviour
         {
             IsDamaged = true;
             gameObject.GetComponent<MovingBot>().speed = 0;
-            StartCoroutine(AA());
+            StartCoroutine(HurtSound());
             Hp -= 7.5f;
             gameObject.GetComponent<MovingBot>().speed = 0.0025f;
             IsDamaged = false;
