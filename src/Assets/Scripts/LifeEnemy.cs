@@ -39,7 +39,7 @@ public class LifeEnemy : MonoBehaviour
             StartCoroutine(HurtSound());
             Hp -= 10;
             gameObject.GetComponent<MovingBot>().speed = 0.0025f;
-            IsDamaged = false;;
+            IsDamaged = false;
         }
         if (other.gameObject.tag == "Hummer" && !IsDamaged)
         {
