@@ -10,7 +10,7 @@ public class SpawnBot : MonoBehaviour
     public GameObject Zurgan;
     public bool Victory;
     public GameObject Chest;
-    bool ad;
+    bool ChestSpawned;
     void Start()
     {
         i = 0;
@@ -42,10 +42,10 @@ public class SpawnBot : MonoBehaviour
             } 
             h++;
         }
-        if (Victory && !ad)
+        if (Victory && !ChestSpawned)
         {
             Instantiate(Chest, new Vector2(0, 0), Quaternion.identity);
-            ad = true;
+            ChestSpawned = true;
         }
         
     }

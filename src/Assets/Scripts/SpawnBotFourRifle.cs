@@ -11,7 +11,7 @@ public class SpawnBotFourRifle : MonoBehaviour
     public GameObject Zurgan;
     public bool Victory;
     public GameObject Chest;
-    bool ad;
+    bool ChestSpawned;
     void Start()
     {
         i = 0;
@@ -45,10 +45,10 @@ public class SpawnBotFourRifle : MonoBehaviour
             } 
             h++;
         }
-        if (Victory && !ad)
+        if (Victory && !ChestSpawned)
         {
             Instantiate(Chest, new Vector2(0, 0), Quaternion.identity);
-            ad = true;
+            ChestSpawned = true;
         }
         
     }

@@ -12,7 +12,7 @@ public class SpawnBotTwoThree : MonoBehaviour
     public GameObject Zurgan;
     public bool Victory;
     public GameObject Chest;
-    bool ad;
+    bool ChestSpawned;
     void Start()
     {
         i = 0;
@@ -41,10 +41,10 @@ public class SpawnBotTwoThree : MonoBehaviour
             } 
             h++;
         }
-        if (Victory && !ad)
+        if (Victory && !ChestSpawned)
         {
             Instantiate(Chest, new Vector2(0, 0), Quaternion.identity);
-            ad = true;
+            ChestSpawned = true;
         }
         
     }
